@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
@@ -17,27 +18,19 @@ namespace KBS_Bildirim
             DateTime yeni = DateTime.Today.AddDays(-3).AddHours(9);
             SqlCeConnection baglanti = new SqlCeConnection("Data Source=kisi.sdf");
             baglanti.Open();
-            new SqlCeCommand("DELETE FROM logKaydi", baglanti).ExecuteNonQuery();
-            foreach (object[] satir in new[] { new object[] { "111", 1, yeni }, new object[] { "P22", 2, yeni }, new object[] { "P33", 7, yeni }, new object[] { "444", 1, DateTime.Today.AddDays(-30) } })
-            {
-                SqlCeCommand ekle = new SqlCeCommand("INSERT INTO logKaydi VALUES (@t, @d, @z)", baglanti);
-                ekle.Parameters.AddWithValue("@t", satir[0]);
-                ekle.Parameters.AddWithValue("@d", satir[1]);
-                ekle.Parameters.AddWithValue("@z", satir[2]);
-                ekle.ExecuteNonQuery();
-            }
+            SqlCeCommand ekle = new SqlCeCommand("DELETE FROM logKaydi; INSERT INTO logKaydi VALUES ('111',1,@y),('P22',2,@y),('P33',7,@y),('444',1,@e)", baglanti);
+            ekle.Parameters.AddWithValue("@y", yeni);
+            ekle.Parameters.AddWithValue("@e", DateTime.Today.AddDays(-30));
+            ekle.ExecuteNonQuery();
 
             new Arsiv().excele_aktar();
 
-            IXLWorksheet sayfa = new XLWorkbook(Directory.GetFiles(klasor, "*_Log.xlsx")[0]).Worksheet(1);
-            Assert.Equal("Tc/Pasport Durum Tarih", string.Join(" ", sayfa.Cell(1, "A").Value, sayfa.Cell(1, "B").Value, sayfa.Cell(1, "C").Value));
-            Assert.Equal("111 Giriş P22 Çıkış P33 Hata", string.Join(" ", sayfa.Cell(2, "A").Value, sayfa.Cell(2, "B").Value, sayfa.Cell(3, "A").Value, sayfa.Cell(3, "B").Value, sayfa.Cell(4, "A").Value, sayfa.Cell(4, "B").Value));
-            Assert.Equal(yeni, sayfa.Cell(2, "C").GetDateTime());
-            Assert.True(sayfa.Cell(5, "A").IsEmpty());
-            SqlCeDataReader kalan = new SqlCeCommand("SELECT tcpasport FROM logKaydi", baglanti).ExecuteReader();
-            Assert.True(kalan.Read());
-            Assert.Equal("444", kalan["tcpasport"]);
-            Assert.False(kalan.Read());
+            IXLWorksheet sayfa = new XLWorkbook(Directory.GetFiles(klasor, "*_Log.xlsx").Single()).Worksheet(1);
+            Assert.Equal($"Tc/Pasport Durum Tarih|111 Giriş {yeni}|P22 Çıkış {yeni}|P33 Hata {yeni}",
+                string.Join("|", sayfa.RowsUsed().Select(satir => string.Join(" ", satir.Cells(1, 3).Select(hucre => hucre.Value)))));
+            SqlCeDataReader kalan = new SqlCeCommand("SELECT group_concat(tcpasport) t FROM logKaydi", baglanti).ExecuteReader();
+            kalan.Read();
+            Assert.Equal("444", kalan["t"]);
         }
 
         [Fact]

@@ -11,6 +11,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         public Workbooks Workbooks = new Workbooks();
         public object ActiveSheet { get { return Workbooks.Son.Sayfa; } }
+        public void Quit() { } // no Excel process to end here
     }
 
     public class Workbooks

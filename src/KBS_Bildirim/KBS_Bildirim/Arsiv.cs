@@ -57,8 +57,15 @@ namespace KBS_Bildirim
                                 xlWorkSheet.Cells[i, "C"] = sdr["Tarih"].ToString();
                                 i++;
                             } while (sdr.Read());
-                            xlWorkBook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\Arsiv\\" + tarih + "_" + saat + "_Log.xlsx", Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, misValue, misValue, misValue, misValue, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, misValue, misValue, misValue, misValue, misValue);
-                            xlWorkBook.Close(0, misValue, misValue);
+                            try
+                            {
+                                xlWorkBook.SaveAs(System.Windows.Forms.Application.StartupPath + "\\Arsiv\\" + tarih + "_" + saat + "_Log.xlsx", Microsoft.Office.Interop.Excel.XlFileFormat.xlOpenXMLWorkbook, misValue, misValue, misValue, misValue, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, misValue, misValue, misValue, misValue, misValue);
+                            }
+                            finally
+                            {
+                                xlWorkBook.Close(0, misValue, misValue);
+                                xlexcel.Quit();
+                            }
                             if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\Arsiv\\" + tarih + "_" + saat + "_Log.xlsx"))
                             {
                                 try

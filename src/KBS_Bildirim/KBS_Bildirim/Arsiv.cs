@@ -15,7 +15,6 @@ namespace KBS_Bildirim
             DateTime now = DateTime.Now;
 
             string gunadi = string.Format("{0:dddd}", DateTime.Now);
-            string gunsaati = string.Format("{0:HH}", DateTime.Now);
             string tarih = string.Format("{0:dd_MM_yyyy}", DateTime.Now);
             string saat = string.Format("{0:" + now.Hour + "-" + now.Minute + "-" + now.Second + "}", DateTime.Now);
             if (gunadi == "Monday" || gunadi == "Pazartesi")

@@ -21,7 +21,7 @@ namespace KBS_Bildirim
             {
                 DateTime birHaftaOnceBaslangic = DateTime.Now.AddDays(-7);
                 DateTime bugun = DateTime.Today;
-                string son = birHaftaOnceBaslangic.ToString("d/M/yyyy 00:00:00");
+                string baslangic = birHaftaOnceBaslangic.ToString("d/M/yyyy 00:00:00");
                 if (baglanti.State == System.Data.ConnectionState.Closed)
                 {
                     baglanti.Open();
@@ -31,7 +31,7 @@ namespace KBS_Bildirim
                     string cek = "SELECT tcpasport,durum,Tarih FROM logKaydi WHERE Tarih BETWEEN @BirHaftaOncesiBaslangic AND @Bugun ";
                     using (SqlCeCommand komut = new SqlCeCommand(cek, baglanti))
                     {
-                        komut.Parameters.AddWithValue("@BirHaftaOncesiBaslangic", son);
+                        komut.Parameters.AddWithValue("@BirHaftaOncesiBaslangic", baslangic);
                         komut.Parameters.AddWithValue("@Bugun", bugun);
                         SqlCeDataReader sdr = komut.ExecuteReader();
                         AnaSayfa AS = new AnaSayfa();
@@ -50,9 +50,9 @@ namespace KBS_Bildirim
                             xlWorkSheet.Cells[1, "C"] = "Tarih";
                             do
                             {
-                                int control = Convert.ToInt32(sdr["durum"]);
+                                int durum = Convert.ToInt32(sdr["durum"]);
                                 xlWorkSheet.Cells[i, "A"] = sdr["tcpasport"].ToString();
-                                xlWorkSheet.Cells[i, "B"] = AS.LogDurumlari(control);
+                                xlWorkSheet.Cells[i, "B"] = AS.LogDurumlari(durum);
                                 xlWorkSheet.Cells[i, "C"] = sdr["Tarih"].ToString();
                                 i++;
                             } while (sdr.Read());
@@ -71,7 +71,7 @@ namespace KBS_Bildirim
                                 {
                                     string sil = "Delete from logKaydi WHERE Tarih BETWEEN @BirHaftaOncesiBaslangic AND @Bugun";
                                     SqlCeCommand cmd = new SqlCeCommand(sil, baglanti);
-                                    cmd.Parameters.AddWithValue("@BirHaftaOncesiBaslangic", son);
+                                    cmd.Parameters.AddWithValue("@BirHaftaOncesiBaslangic", baslangic);
                                     cmd.Parameters.AddWithValue("@Bugun", bugun);
                                     cmd.ExecuteNonQuery();
                                 }

@@ -15,9 +15,9 @@ namespace KBS_Bildirim
                     File.Delete(Application.StartupPath + "\\KbsBildirim.msi");
                 }
             }
-            catch (Exception xd)
+            catch (Exception hata)
             {
-                MessageBox.Show("Güncelleme İşlemi Devam Ediyor : " + xd);
+                MessageBox.Show("Güncelleme İşlemi Devam Ediyor : " + hata);
             }
         }
     }
